@@ -75,7 +75,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -88,7 +88,7 @@ public sealed class RecordForm : Form
         try
         {
             DataSet dr;
-            OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.et);
+            OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.ConnectionString);
             string sql = "SELECT sNo, ePosta FROM Mail WHERE ePosta LIKE ?" + " ORDER BY ePosta ASC";
             OleDbDataAdapter dataadaptörüm = new OleDbDataAdapter(sql, baglanti);
             // OleDb binds "?" placeholders by position, so the "@ara" name is ignored. Wrapping
@@ -108,7 +108,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -127,7 +127,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
     #endregion
@@ -143,7 +143,7 @@ public sealed class RecordForm : Form
         try
         {
             OleDbDataReader dr;
-            OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.et);
+            OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.ConnectionString);
             baglanti.Open();
             string sql = "SELECT * FROM Mail WHERE sNo=?";
             OleDbCommand komut = new OleDbCommand(sql, baglanti);
@@ -156,19 +156,19 @@ public sealed class RecordForm : Form
                 txtMailAdi.Text = dr["ePosta"].ToString();
                 txtSifre.Text = dr["Sifre"].ToString();
                 txtImza.Text = dr["Imza"].ToString();
-                txtSSL.Text = dr[StringTable.gj(-1753427686)].ToString();
-                txtSunucuAdresi.Text = dr[StringTable.gj(-1753421171)].ToString();
-                txtPortNo.Text = dr[StringTable.gj(-1753421184)].ToString();
+                txtSSL.Text = dr[StringTable.Get(-1753427686)].ToString();
+                txtSunucuAdresi.Text = dr[StringTable.Get(-1753421171)].ToString();
+                txtPortNo.Text = dr[StringTable.Get(-1753421184)].ToString();
                 // Convert.ToBoolean on a string accepts only "True" or "False", in any letter
                 // case. Any other stored text throws here, so txtCariAdi below is left unfilled.
-                rdbAktivMail.Checked = Convert.ToBoolean(dr[StringTable.gj(-1753421161)].ToString());
-                txtCariAdi.Text = dr[StringTable.gj(-1753427380)].ToString();
+                rdbAktivMail.Checked = Convert.ToBoolean(dr[StringTable.Get(-1753421161)].ToString());
+                txtCariAdi.Text = dr[StringTable.Get(-1753427380)].ToString();
             }
             baglanti.Close();
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -186,7 +186,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
     #endregion
@@ -237,7 +237,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -260,7 +260,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -272,11 +272,11 @@ public sealed class RecordForm : Form
     {
         try
         {
-            string CnnStr = ConnectionSettings.et;
+            string CnnStr = ConnectionSettings.ConnectionString;
             OleDbConnection Cnn;
             OleDbCommand cmd;
             Cnn = new OleDbConnection(CnnStr);
-            string SqlStr = StringTable.gj(-1753446207) + TableNames.ij + StringTable.gj(-1753446237);
+            string SqlStr = StringTable.Get(-1753446207) + TableNames.ij + StringTable.Get(-1753446237);
             Cnn.Open();
             cmd = new OleDbCommand(SqlStr, Cnn);
             // OleDb binds these parameters in the order they are added, not by name. Keep the Add
@@ -306,14 +306,14 @@ public sealed class RecordForm : Form
             }
             cmd.Parameters.Add("@MailDurumu", OleDbType.Boolean);
             cmd.Parameters["@MailDurumu"].Value = Convert.ToBoolean(rdbAktivMail.Checked);
-            cmd.Parameters.Add(StringTable.gj(-1753429336) + TableNames.ij, OleDbType.Numeric);
+            cmd.Parameters.Add(StringTable.Get(-1753429336) + TableNames.ij, OleDbType.Numeric);
             if (txtCariAdi.Text == String.Empty)
             {
-                cmd.Parameters[StringTable.gj(-1753429336) + TableNames.ij].Value = 0;
+                cmd.Parameters[StringTable.Get(-1753429336) + TableNames.ij].Value = 0;
             }
             else
             {
-                cmd.Parameters[StringTable.gj(-1753429336) + TableNames.ij].Value = Convert.ToInt32(txtCariAdi.Text);
+                cmd.Parameters[StringTable.Get(-1753429336) + TableNames.ij].Value = Convert.ToInt32(txtCariAdi.Text);
             }
             cmd.CommandText = SqlStr;
             cmd.ExecuteNonQuery();
@@ -322,7 +322,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -348,7 +348,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
     #endregion
@@ -376,7 +376,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -394,14 +394,14 @@ public sealed class RecordForm : Form
                 if (btnGuncelle.Text == "Güncelle")
                 {
                     formGoster(true);
-                    btnGuncelle.Text = StringTable.gj(-1753428350);
+                    btnGuncelle.Text = StringTable.Get(-1753428350);
                     btnDuzenle.Enabled = false;
                     btnSil.Enabled = false;
                     // Add and delete are locked while editing, so only Güncelle or İptal can leave
                     // edit mode.
                     dgMail.Enabled = false;
                 }
-                else if (btnGuncelle.Text == StringTable.gj(-1753428350))
+                else if (btnGuncelle.Text == StringTable.Get(-1753428350))
                 {
                     if (txtMailAdi.Text != string.Empty && txtSifre.Text != string.Empty && txtSunucuAdresi.Text != string.Empty && txtPortNo.Text != string.Empty)
                     {
@@ -423,12 +423,12 @@ public sealed class RecordForm : Form
             }
             else
             {
-                MessageBox.Show(StringTable.gj(-1753445414), StringTable.gj(-1753425676), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(StringTable.Get(-1753445414), StringTable.Get(-1753425676), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -440,8 +440,8 @@ public sealed class RecordForm : Form
     {
         try
         {
-            OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.et);
-            string SqlStr = StringTable.gj(-1753445381) + siraNo + "'";
+            OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
+            string SqlStr = StringTable.Get(-1753445381) + siraNo + "'";
             Cnn.Open();
             OleDbCommand cmd = new OleDbCommand(SqlStr, Cnn);
             cmd.Parameters.Add("@ePosta", OleDbType.VarChar);
@@ -457,7 +457,7 @@ public sealed class RecordForm : Form
             cmd.Parameters.Add("@SSL", OleDbType.Numeric);
             if (txtPortNo.Text == String.Empty)
             {
-                cmd.Parameters["@SSL"].Value = StringTable.gj(-1753421535);
+                cmd.Parameters["@SSL"].Value = StringTable.Get(-1753421535);
             }
             else
             {
@@ -465,14 +465,14 @@ public sealed class RecordForm : Form
             }
             cmd.Parameters.Add("@MailDurumu", OleDbType.Boolean);
             cmd.Parameters["@MailDurumu"].Value = rdbAktivMail.Checked;
-            cmd.Parameters.Add(StringTable.gj(-1753419105), OleDbType.Numeric);
+            cmd.Parameters.Add(StringTable.Get(-1753419105), OleDbType.Numeric);
             if (txtCariAdi.Text == String.Empty)
             {
-                cmd.Parameters[StringTable.gj(-1753419105)].Value = StringTable.gj(-1753421535);
+                cmd.Parameters[StringTable.Get(-1753419105)].Value = StringTable.Get(-1753421535);
             }
             else
             {
-                cmd.Parameters[StringTable.gj(-1753419105)].Value = txtCariAdi.Text;
+                cmd.Parameters[StringTable.Get(-1753419105)].Value = txtCariAdi.Text;
             }
             cmd.CommandText = SqlStr;
             cmd.ExecuteNonQuery();
@@ -481,7 +481,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -495,7 +495,7 @@ public sealed class RecordForm : Form
         {
             if (siraNo != string.Empty)
             {
-                DialogResult sonuc = MessageBox.Show(StringTable.gj(-1753445871), StringTable.gj(-1753431556), MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                DialogResult sonuc = MessageBox.Show(StringTable.Get(-1753445871), StringTable.Get(-1753431556), MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 // The record is deleted only on OK; Cancel or closing the dialog leaves it
                 // untouched.
                 if (sonuc == DialogResult.OK)
@@ -508,12 +508,12 @@ public sealed class RecordForm : Form
             }
             else
             {
-                MessageBox.Show(StringTable.gj(-1753445758), StringTable.gj(-1753425676), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(StringTable.Get(-1753445758), StringTable.Get(-1753425676), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -525,8 +525,8 @@ public sealed class RecordForm : Form
     {
         try
         {
-            OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.et);
-            string SqlStr = StringTable.gj(-1753445728) + siraNo + "'";
+            OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
+            string SqlStr = StringTable.Get(-1753445728) + siraNo + "'";
             Cnn.Open();
             OleDbCommand cmd = new OleDbCommand(SqlStr, Cnn);
             cmd.CommandText = SqlStr;
@@ -536,7 +536,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -553,7 +553,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
     #endregion
@@ -579,7 +579,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
         }
     }
 
@@ -613,7 +613,7 @@ public sealed class RecordForm : Form
         }
         catch (Exception hata)
         {
-            ErrorReporter.cf(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
             MessageBox.Show("Mail Teset Gönderimi Yapılamadı. Lütfen Gerekli Alanları Kontrol Edip, Tekrar Deneyiniz.", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     }
@@ -677,23 +677,23 @@ public sealed class RecordForm : Form
         this.grpListe.Controls.Add(this.txtCari);
         this.grpListe.Controls.Add(this.lblCari);
         this.grpListe.Location = new Point(12, 12);
-        this.grpListe.Name = StringTable.gj(-1753431410);
+        this.grpListe.Name = StringTable.Get(-1753431410);
         this.grpListe.Size = new Size(237, 472);
         this.grpListe.TabIndex = 0;
         this.grpListe.TabStop = false;
-        this.grpListe.Text = StringTable.gj(-1753448108);
+        this.grpListe.Text = StringTable.Get(-1753448108);
         // 
         // btnMailTest
         // 
         this.btnMailTest.BackColor = Color.Transparent;
-        this.btnMailTest.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753448074));
+        this.btnMailTest.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753448074));
         this.btnMailTest.BackgroundImageLayout = ImageLayout.Stretch;
-        this.btnMailTest.Font = new Font(StringTable.gj(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        this.btnMailTest.Font = new Font(StringTable.Get(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
         this.btnMailTest.Location = new Point(6, 437);
-        this.btnMailTest.Name = StringTable.gj(-1753448175);
+        this.btnMailTest.Name = StringTable.Get(-1753448175);
         this.btnMailTest.Size = new Size(225, 23);
         this.btnMailTest.TabIndex = 37;
-        this.btnMailTest.Text = StringTable.gj(-1753448136);
+        this.btnMailTest.Text = StringTable.Get(-1753448136);
         this.btnMailTest.UseVisualStyleBackColor = false;
         this.btnMailTest.Click += new EventHandler(this.mailTestGonderim);
         // 
@@ -708,7 +708,7 @@ public sealed class RecordForm : Form
         this.dgMail.ColumnHeadersHeight = 30;
         hucreStili.Alignment = DataGridViewContentAlignment.MiddleLeft;
         hucreStili.BackColor = SystemColors.Window;
-        hucreStili.Font = new Font(StringTable.gj(-1753431895), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        hucreStili.Font = new Font(StringTable.Get(-1753431895), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 162);
         hucreStili.ForeColor = SystemColors.ControlText;
         hucreStili.Padding = new Padding(0, 3, 0, 3);
         hucreStili.SelectionBackColor = Color.YellowGreen;
@@ -717,7 +717,7 @@ public sealed class RecordForm : Form
         this.dgMail.DefaultCellStyle = hucreStili;
         this.dgMail.Location = new Point(6, 48);
         this.dgMail.MultiSelect = false;
-        this.dgMail.Name = StringTable.gj(-1753448051);
+        this.dgMail.Name = StringTable.Get(-1753448051);
         this.dgMail.ReadOnly = true;
         this.dgMail.RowHeadersVisible = false;
         this.dgMail.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -729,7 +729,7 @@ public sealed class RecordForm : Form
         // txtCari
         // 
         this.txtCari.Location = new Point(35, 22);
-        this.txtCari.Name = StringTable.gj(-1753431338);
+        this.txtCari.Name = StringTable.Get(-1753431338);
         this.txtCari.Size = new Size(196, 20);
         this.txtCari.TabIndex = 1;
         this.txtCari.TextChanged += new EventHandler(this.metinTextfieldDegisim);
@@ -738,10 +738,10 @@ public sealed class RecordForm : Form
         // 
         this.lblCari.AutoSize = true;
         this.lblCari.Location = new Point(6, 25);
-        this.lblCari.Name = StringTable.gj(-1753430523);
+        this.lblCari.Name = StringTable.Get(-1753430523);
         this.lblCari.Size = new Size(23, 13);
         this.lblCari.TabIndex = 0;
-        this.lblCari.Text = StringTable.gj(-1753431304);
+        this.lblCari.Text = StringTable.Get(-1753431304);
         // 
         // grpDetay
         // 
@@ -767,23 +767,23 @@ public sealed class RecordForm : Form
         this.grpDetay.Controls.Add(this.txtMailAdi);
         this.grpDetay.Controls.Add(this.lblMailAdi);
         this.grpDetay.Location = new Point(255, 12);
-        this.grpDetay.Name = StringTable.gj(-1753431922);
+        this.grpDetay.Name = StringTable.Get(-1753431922);
         this.grpDetay.Size = new Size(256, 472);
         this.grpDetay.TabIndex = 1;
         this.grpDetay.TabStop = false;
-        this.grpDetay.Text = StringTable.gj(-1753448048);
+        this.grpDetay.Text = StringTable.Get(-1753448048);
         // 
         // btnOrnek
         // 
         this.btnOrnek.BackColor = Color.Transparent;
-        this.btnOrnek.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753448381));
+        this.btnOrnek.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753448381));
         this.btnOrnek.BackgroundImageLayout = ImageLayout.Stretch;
-        this.btnOrnek.Font = new Font(StringTable.gj(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        this.btnOrnek.Font = new Font(StringTable.Get(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
         this.btnOrnek.Location = new Point(209, 15);
-        this.btnOrnek.Name = StringTable.gj(-1753448351);
+        this.btnOrnek.Name = StringTable.Get(-1753448351);
         this.btnOrnek.Size = new Size(41, 23);
         this.btnOrnek.TabIndex = 26;
-        this.btnOrnek.Text = StringTable.gj(-1753448433);
+        this.btnOrnek.Text = StringTable.Get(-1753448433);
         this.btnOrnek.UseVisualStyleBackColor = false;
         this.btnOrnek.Click += new EventHandler(this.ornekVer);
         // 
@@ -792,23 +792,23 @@ public sealed class RecordForm : Form
         this.rdbAktivMail.AutoSize = true;
         this.rdbAktivMail.Enabled = false;
         this.rdbAktivMail.Location = new Point(8, 371);
-        this.rdbAktivMail.Name = StringTable.gj(-1753448445);
+        this.rdbAktivMail.Name = StringTable.Get(-1753448445);
         this.rdbAktivMail.Size = new Size(70, 17);
         this.rdbAktivMail.TabIndex = 24;
-        this.rdbAktivMail.Text = StringTable.gj(-1753448431);
+        this.rdbAktivMail.Text = StringTable.Get(-1753448431);
         this.rdbAktivMail.UseVisualStyleBackColor = true;
         // 
         // btnIptal
         // 
         this.btnIptal.BackColor = Color.Transparent;
-        this.btnIptal.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753430946));
+        this.btnIptal.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753430946));
         this.btnIptal.BackgroundImageLayout = ImageLayout.Stretch;
-        this.btnIptal.Font = new Font(StringTable.gj(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        this.btnIptal.Font = new Font(StringTable.Get(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
         this.btnIptal.Location = new Point(6, 437);
-        this.btnIptal.Name = StringTable.gj(-1753430915);
+        this.btnIptal.Name = StringTable.Get(-1753430915);
         this.btnIptal.Size = new Size(240, 23);
         this.btnIptal.TabIndex = 23;
-        this.btnIptal.Text = StringTable.gj(-1753431032);
+        this.btnIptal.Text = StringTable.Get(-1753431032);
         this.btnIptal.UseVisualStyleBackColor = false;
         this.btnIptal.Click += new EventHandler(this.iptalClick);
         // 
@@ -816,7 +816,7 @@ public sealed class RecordForm : Form
         // 
         this.txtCariAdi.Enabled = false;
         this.txtCariAdi.Location = new Point(9, 335);
-        this.txtCariAdi.Name = StringTable.gj(-1753418464);
+        this.txtCariAdi.Name = StringTable.Get(-1753418464);
         this.txtCariAdi.Size = new Size(240, 20);
         this.txtCariAdi.TabIndex = 22;
         // 
@@ -824,33 +824,33 @@ public sealed class RecordForm : Form
         // 
         this.lblCariAdi.AutoSize = true;
         this.lblCariAdi.Location = new Point(6, 319);
-        this.lblCariAdi.Name = StringTable.gj(-1753431011);
+        this.lblCariAdi.Name = StringTable.Get(-1753431011);
         this.lblCariAdi.Size = new Size(82, 13);
         this.lblCariAdi.TabIndex = 21;
-        this.lblCariAdi.Text = StringTable.gj(-1753418300);
+        this.lblCariAdi.Text = StringTable.Get(-1753418300);
         // 
         // btnSil
         // 
         this.btnSil.BackColor = Color.Transparent;
-        this.btnSil.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753430862));
+        this.btnSil.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753430862));
         this.btnSil.BackgroundImageLayout = ImageLayout.Stretch;
-        this.btnSil.Font = new Font(StringTable.gj(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        this.btnSil.Font = new Font(StringTable.Get(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
         this.btnSil.Location = new Point(174, 408);
-        this.btnSil.Name = StringTable.gj(-1753430191);
+        this.btnSil.Name = StringTable.Get(-1753430191);
         this.btnSil.Size = new Size(75, 23);
         this.btnSil.TabIndex = 20;
-        this.btnSil.Text = StringTable.gj(-1753448415);
+        this.btnSil.Text = StringTable.Get(-1753448415);
         this.btnSil.UseVisualStyleBackColor = false;
         this.btnSil.Click += new EventHandler(this.silClick);
         // 
         // btnGuncelle
         // 
         this.btnGuncelle.BackColor = Color.Transparent;
-        this.btnGuncelle.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753448244));
+        this.btnGuncelle.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753448244));
         this.btnGuncelle.BackgroundImageLayout = ImageLayout.Stretch;
-        this.btnGuncelle.Font = new Font(StringTable.gj(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        this.btnGuncelle.Font = new Font(StringTable.Get(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
         this.btnGuncelle.Location = new Point(92, 408);
-        this.btnGuncelle.Name = StringTable.gj(-1753448216);
+        this.btnGuncelle.Name = StringTable.Get(-1753448216);
         this.btnGuncelle.Size = new Size(75, 23);
         this.btnGuncelle.TabIndex = 19;
         this.btnGuncelle.Text = "Güncelle";
@@ -860,11 +860,11 @@ public sealed class RecordForm : Form
         // btnDuzenle
         // 
         this.btnDuzenle.BackColor = Color.Transparent;
-        this.btnDuzenle.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753418823));
+        this.btnDuzenle.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753418823));
         this.btnDuzenle.BackgroundImageLayout = ImageLayout.Stretch;
-        this.btnDuzenle.Font = new Font(StringTable.gj(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
+        this.btnDuzenle.Font = new Font(StringTable.Get(-1753423699), 8F, FontStyle.Regular, GraphicsUnit.Point, 162);
         this.btnDuzenle.Location = new Point(9, 408);
-        this.btnDuzenle.Name = StringTable.gj(-1753419178);
+        this.btnDuzenle.Name = StringTable.Get(-1753419178);
         this.btnDuzenle.Size = new Size(75, 23);
         this.btnDuzenle.TabIndex = 18;
         this.btnDuzenle.Text = "Ekle";
@@ -875,7 +875,7 @@ public sealed class RecordForm : Form
         // 
         this.txtSSL.Enabled = false;
         this.txtSSL.Location = new Point(9, 286);
-        this.txtSSL.Name = StringTable.gj(-1753417030);
+        this.txtSSL.Name = StringTable.Get(-1753417030);
         this.txtSSL.Size = new Size(241, 20);
         this.txtSSL.TabIndex = 11;
         // 
@@ -883,16 +883,16 @@ public sealed class RecordForm : Form
         // 
         this.lblSSL.AutoSize = true;
         this.lblSSL.Location = new Point(6, 270);
-        this.lblSSL.Name = StringTable.gj(-1753431321);
+        this.lblSSL.Name = StringTable.Get(-1753431321);
         this.lblSSL.Size = new Size(92, 13);
         this.lblSSL.TabIndex = 10;
-        this.lblSSL.Text = StringTable.gj(-1753418258);
+        this.lblSSL.Text = StringTable.Get(-1753418258);
         // 
         // txtImza
         // 
         this.txtImza.Enabled = false;
         this.txtImza.Location = new Point(9, 237);
-        this.txtImza.Name = StringTable.gj(-1753416344);
+        this.txtImza.Name = StringTable.Get(-1753416344);
         this.txtImza.Size = new Size(241, 20);
         this.txtImza.TabIndex = 9;
         // 
@@ -900,16 +900,16 @@ public sealed class RecordForm : Form
         // 
         this.lblImza.AutoSize = true;
         this.lblImza.Location = new Point(6, 221);
-        this.lblImza.Name = StringTable.gj(-1753430247);
+        this.lblImza.Name = StringTable.Get(-1753430247);
         this.lblImza.Size = new Size(70, 13);
         this.lblImza.TabIndex = 8;
-        this.lblImza.Text = StringTable.gj(-1753416434);
+        this.lblImza.Text = StringTable.Get(-1753416434);
         // 
         // txtPortNo
         // 
         this.txtPortNo.Enabled = false;
         this.txtPortNo.Location = new Point(9, 188);
-        this.txtPortNo.Name = StringTable.gj(-1753448204);
+        this.txtPortNo.Name = StringTable.Get(-1753448204);
         this.txtPortNo.Size = new Size(241, 20);
         this.txtPortNo.TabIndex = 7;
         // 
@@ -917,16 +917,16 @@ public sealed class RecordForm : Form
         // 
         this.lblPortNo.AutoSize = true;
         this.lblPortNo.Location = new Point(6, 172);
-        this.lblPortNo.Name = StringTable.gj(-1753430070);
+        this.lblPortNo.Name = StringTable.Get(-1753430070);
         this.lblPortNo.Size = new Size(26, 13);
         this.lblPortNo.TabIndex = 6;
-        this.lblPortNo.Text = StringTable.gj(-1753448318);
+        this.lblPortNo.Text = StringTable.Get(-1753448318);
         // 
         // txtSunucuAdresi
         // 
         this.txtSunucuAdresi.Enabled = false;
         this.txtSunucuAdresi.Location = new Point(9, 139);
-        this.txtSunucuAdresi.Name = StringTable.gj(-1753448295);
+        this.txtSunucuAdresi.Name = StringTable.Get(-1753448295);
         this.txtSunucuAdresi.Size = new Size(241, 20);
         this.txtSunucuAdresi.TabIndex = 5;
         // 
@@ -934,16 +934,16 @@ public sealed class RecordForm : Form
         // 
         this.lblSunucuAdresi.AutoSize = true;
         this.lblSunucuAdresi.Location = new Point(6, 123);
-        this.lblSunucuAdresi.Name = StringTable.gj(-1753430023);
+        this.lblSunucuAdresi.Name = StringTable.Get(-1753430023);
         this.lblSunucuAdresi.Size = new Size(77, 13);
         this.lblSunucuAdresi.TabIndex = 4;
-        this.lblSunucuAdresi.Text = StringTable.gj(-1753448281);
+        this.lblSunucuAdresi.Text = StringTable.Get(-1753448281);
         // 
         // txtSifre
         // 
         this.txtSifre.Enabled = false;
         this.txtSifre.Location = new Point(9, 90);
-        this.txtSifre.Name = StringTable.gj(-1753448267);
+        this.txtSifre.Name = StringTable.Get(-1753448267);
         this.txtSifre.PasswordChar = '*';
         this.txtSifre.Size = new Size(241, 20);
         this.txtSifre.TabIndex = 3;
@@ -952,16 +952,16 @@ public sealed class RecordForm : Form
         // 
         this.lblSifre.AutoSize = true;
         this.lblSifre.Location = new Point(6, 74);
-        this.lblSifre.Name = StringTable.gj(-1753430104);
+        this.lblSifre.Name = StringTable.Get(-1753430104);
         this.lblSifre.Size = new Size(37, 13);
         this.lblSifre.TabIndex = 2;
-        this.lblSifre.Text = StringTable.gj(-1753447615);
+        this.lblSifre.Text = StringTable.Get(-1753447615);
         // 
         // txtMailAdi
         // 
         this.txtMailAdi.Enabled = false;
         this.txtMailAdi.Location = new Point(9, 41);
-        this.txtMailAdi.Name = StringTable.gj(-1753430488);
+        this.txtMailAdi.Name = StringTable.Get(-1753430488);
         this.txtMailAdi.Size = new Size(241, 20);
         this.txtMailAdi.TabIndex = 1;
         // 
@@ -969,26 +969,26 @@ public sealed class RecordForm : Form
         // 
         this.lblMailAdi.AutoSize = true;
         this.lblMailAdi.Location = new Point(6, 25);
-        this.lblMailAdi.Name = StringTable.gj(-1753430444);
+        this.lblMailAdi.Name = StringTable.Get(-1753430444);
         this.lblMailAdi.Size = new Size(44, 13);
         this.lblMailAdi.TabIndex = 0;
-        this.lblMailAdi.Text = StringTable.gj(-1753430506);
+        this.lblMailAdi.Text = StringTable.Get(-1753430506);
         // 
         // RecordForm
         // 
         this.AutoScaleDimensions = new SizeF(6F, 13F);
         this.AutoScaleMode = AutoScaleMode.Font;
-        this.BackgroundImage = (Image)resources.GetObject(StringTable.gj(-1753430476));
+        this.BackgroundImage = (Image)resources.GetObject(StringTable.Get(-1753430476));
         this.ClientSize = new Size(519, 495);
         this.Controls.Add(this.grpDetay);
         this.Controls.Add(this.grpListe);
-        this.Icon = (Icon)resources.GetObject(StringTable.gj(-1753430312));
+        this.Icon = (Icon)resources.GetObject(StringTable.Get(-1753430312));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringTable.gj(-1753447598);
+        this.Name = StringTable.Get(-1753447598);
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterScreen;
-        this.Text = StringTable.gj(-1753423290);
+        this.Text = StringTable.Get(-1753423290);
         this.TopMost = true;
         this.Load += new EventHandler(this.Mail_Load);
         this.grpListe.ResumeLayout(false);

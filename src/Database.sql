@@ -1,0 +1,10 @@
+CREATE TABLE Mail (
+	sNo INTEGER PRIMARY KEY AUTOINCREMENT,
+	ePosta TEXT,
+	Sifre TEXT,
+	Imza TEXT,
+	SSL TEXT,
+	SunucuAdresi TEXT,
+	PortNo INTEGER,
+	MailDurumu BOOLEAN
+);

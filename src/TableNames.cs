@@ -1,0 +1,4 @@
+public static class TableNames
+{
+	public static string ij = "Mail";
+}
