@@ -2,7 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -14,6 +19,10 @@ public sealed class FormTests : IDisposable
 	private readonly string database = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
 
 	private readonly string errorLog = Path.Combine(Application.StartupPath, "Errors.log");
+
+	private readonly List<string> dismissedCaptions = new List<string>();
+
+	private readonly string iniFile = Application.StartupPath + StringTable.Get(-1753441769);
 
 	public FormTests()
 	{
@@ -28,6 +37,7 @@ public sealed class FormTests : IDisposable
 			form.Dispose();
 		}
 		File.Delete(database);
+		File.Delete(iniFile);
 	}
 
 	private void Execute(string sql, params object[] values)
@@ -80,14 +90,78 @@ public sealed class FormTests : IDisposable
 		timer.Start();
 	}
 
-	private static void DismissMessageBox()
+	private void DismissMessageBox()
 	{
-		WhenOpen("MessageBoxForm", form => form.Close());
+		WhenOpen("MessageBoxForm", form =>
+		{
+			dismissedCaptions.Add(form.Text);
+			form.Close();
+		});
 	}
 
 	private static List<string> ListedAddresses(RecordForm form)
 	{
 		return Field<DataGridView>(form, "dgMail").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[1].Value.ToString()).ToList();
+	}
+
+	/// <summary>A minimal SMTP server on 127.0.0.1: it takes one session, answers each command and keeps the lines it receives.</summary>
+	private sealed class SmtpListener : IDisposable
+	{
+		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+
+		public readonly List<string> Lines = new List<string>();
+
+		public readonly Task Session;
+
+		public SmtpListener()
+		{
+			listener.Start();
+			Session = Task.Run(() => Serve());
+		}
+
+		public string Port
+		{
+			get { return ((IPEndPoint)listener.LocalEndpoint).Port.ToString(); }
+		}
+
+		private void Serve()
+		{
+			using (TcpClient client = listener.AcceptTcpClient())
+			using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+			using (StreamWriter writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+			{
+				writer.WriteLine("220 localhost");
+				for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
+				{
+					Lines.Add(line);
+					writer.WriteLine(line == "DATA" ? "354 devam" : line == "QUIT" ? "221 kapanis" : "250 tamam");
+					if (line == "DATA")
+					{
+						while ((line = reader.ReadLine()) != ".")
+						{
+							Lines.Add(line);
+						}
+						writer.WriteLine("250 alindi");
+					}
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			listener.Stop();
+		}
+	}
+
+	private void SendTestMail(RecordForm form, string port)
+	{
+		Field<TextBox>(form, "txtMailAdi").Text = "ali@ornek.com";
+		Field<TextBox>(form, "txtSifre").Text = "a1";
+		Field<TextBox>(form, "txtImza").Text = "Ali";
+		Field<TextBox>(form, "txtSunucuAdresi").Text = "127.0.0.1";
+		Field<TextBox>(form, "txtPortNo").Text = port;
+		DismissMessageBox();
+		Field<Button>(form, "btnMailTest").PerformClick();
 	}
 
 	private long ErrorLogLength()
@@ -199,6 +273,53 @@ public sealed class FormTests : IDisposable
 		Raise(Field<Label>(about, "secondaryLinkLabel"), "OnClick", EventArgs.Empty);
 		Assert.True(about.IsDisposed);
 		Assert.NotNull(OpenForm<SecondaryForm>());
+	}
+
+	[Fact]
+	public void RecordFormTestMailReachesTheAccountsServer()
+	{
+		using (SmtpListener smtp = new SmtpListener())
+		{
+			RecordForm form = new RecordForm();
+			form.Show();
+			SendTestMail(form, smtp.Port);
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => smtp.Session.IsCompleted, 5000));
+			Assert.Equal(new[] { "Bilgilendirme" }, dismissedCaptions);
+			Assert.Single(smtp.Lines, line => line.StartsWith("MAIL FROM:"));
+			Assert.Contains("MAIL FROM:<ali@ornek.com>", smtp.Lines);
+			Assert.Contains("RCPT TO:<ali@ornek.com>", smtp.Lines);
+			string subject = smtp.Lines.Single(line => line.StartsWith("Subject: =?utf-8?Q?")).Substring(19).TrimEnd('?', '=');
+			subject = Regex.Replace(subject, "(=[0-9A-F]{2})+", bytes => Encoding.UTF8.GetString(bytes.Value.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries).Select(hex => Convert.ToByte(hex, 16)).ToArray()));
+			Assert.Equal("Toplu Email'e PELVALIN Grup Hoşgeldiniz", subject);
+		}
+	}
+
+	[Fact]
+	public void RecordFormTestMailWithANonNumericPortWarnsAndSendsNothing()
+	{
+		using (SmtpListener smtp = new SmtpListener())
+		{
+			RecordForm form = new RecordForm();
+			form.Show();
+			long before = ErrorLogLength();
+			SendTestMail(form, "yirmi");
+			Assert.Equal(new[] { "Uyarı" }, dismissedCaptions);
+			Assert.True(ErrorLogLength() > before);
+			Assert.Empty(smtp.Lines);
+		}
+	}
+
+	[Fact]
+	public void AboutFormWritesTheProgramNameToTheIniFileAndKeepsAnExistingValue()
+	{
+		string section = "[" + StringTable.Get(-1753444173) + "]";
+		string key = StringTable.Get(-1753443515) + "=";
+		File.Delete(iniFile);
+		new AboutForm().Show();
+		Assert.Equal(new[] { section, key + new FileInfo(Application.ExecutablePath).Name }, File.ReadAllLines(iniFile));
+		File.WriteAllText(iniFile, section + "\n" + key + "Eski.exe\n");
+		new AboutForm().Show();
+		Assert.Equal(new[] { section, key + "Eski.exe" }, File.ReadAllLines(iniFile));
 	}
 
 	[Fact]
