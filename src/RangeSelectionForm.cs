@@ -70,7 +70,7 @@ public sealed class RangeSelectionForm : Form
 	{
 		try
 		{
-			OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
+			using OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
 			oleDbConnection.Open();
 			OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(StringTable.Get(-1753429534), oleDbConnection);
 			DataTable dataTable = new DataTable();
@@ -96,7 +96,7 @@ public sealed class RangeSelectionForm : Form
 		try
 		{
 			itemsListBox.Items.Clear();
-			OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
+			using OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
 			oleDbConnection.Open();
 			string text = string.Empty;
 			// Single quotes in the filter are doubled so the typed text stays inside the SQL
@@ -210,7 +210,7 @@ public sealed class RangeSelectionForm : Form
 			{
 				// Indexes are zero-based list positions. Boxes are only ever checked here, never
 				// cleared, so earlier checks are kept and included in the result.
-				if (i >= num2 && i <= num + 1)
+				if (i >= num2 && i <= num)
 				{
 					itemsListBox.SetItemChecked(i, value: true);
 				}
@@ -273,7 +273,7 @@ public sealed class RangeSelectionForm : Form
 	{
 		try
 		{
-			OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
+			using OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
 			oleDbConnection.Open();
 			string text = string.Empty;
 			text = ((!groupCheckBox.Checked) ? (StringTable.Get(-1753447445) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447481)) : (StringTable.Get(-1753447445) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447620) + groupComboBox.SelectedValue + StringTable.Get(-1753429150)));

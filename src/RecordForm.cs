@@ -17,7 +17,8 @@ public sealed class RecordForm : Form
     #region "Değişkenler"
 
     /// <summary>
-    /// Key of the selected Mail row, kept as text. It is set by grid clicks and cleared by Cancel.
+    /// Key of the selected Mail row, kept as text. It is set by grid clicks and cleared by Cancel
+    /// and Delete.
     /// </summary>
     string siraNo = string.Empty;
 
@@ -143,7 +144,7 @@ public sealed class RecordForm : Form
         try
         {
             OleDbDataReader dr;
-            OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.ConnectionString);
+            using OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.ConnectionString);
             baglanti.Open();
             string sql = "SELECT * FROM Mail WHERE sNo=?";
             OleDbCommand komut = new OleDbCommand(sql, baglanti);
@@ -217,7 +218,10 @@ public sealed class RecordForm : Form
                 // required.
                 if (txtMailAdi.Text != string.Empty && txtSifre.Text != string.Empty && txtSunucuAdresi.Text != string.Empty && txtPortNo.Text != string.Empty)
                 {
-                    kayitEt();
+                    if (!kayitEt())
+                    {
+                        return;
+                    }
                     // The grid is reloaded so the inserted row appears. Sorting is by ePosta, so
                     // the new row may not be at the end.
                     gridListele();
@@ -268,14 +272,13 @@ public sealed class RecordForm : Form
 
     #region "Click Kaydet"
 
-    private void kayitEt()
+    private bool kayitEt()
     {
         try
         {
             string CnnStr = ConnectionSettings.ConnectionString;
-            OleDbConnection Cnn;
             OleDbCommand cmd;
-            Cnn = new OleDbConnection(CnnStr);
+            using OleDbConnection Cnn = new OleDbConnection(CnnStr);
             string SqlStr = StringTable.Get(-1753446207) + TableNames.ij + StringTable.Get(-1753446237);
             Cnn.Open();
             cmd = new OleDbCommand(SqlStr, Cnn);
@@ -294,8 +297,8 @@ public sealed class RecordForm : Form
             cmd.Parameters["@PortNo"].Value = txtSunucuAdresi.Text;
             cmd.Parameters.Add("@SSL", OleDbType.Numeric);
             // An empty box becomes 0. Non-numeric text makes Convert.ToInt32 throw, so no row is
-            // written and the success message is skipped. kayitEt catches its own exceptions, so
-            // duzenleClick still refreshes the grid and leaves add mode afterwards.
+            // written and the success message is skipped. kayitEt reports its own exceptions and
+            // returns false, so duzenleClick stays in add mode with the typed values.
             if (txtPortNo.Text == String.Empty)
             {
                 cmd.Parameters["@SSL"].Value = 0;
@@ -319,10 +322,12 @@ public sealed class RecordForm : Form
             cmd.ExecuteNonQuery();
             Cnn.Close();
             MessageBox.Show("Kayıt Gerçekleştirildi.", "Bilgilendirme", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
         }
         catch (Exception hata)
         {
             ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            return false;
         }
     }
 
@@ -388,7 +393,8 @@ public sealed class RecordForm : Form
     {
         try
         {
-            // An empty siraNo means no row has been selected since load or since the last Cancel.
+            // An empty siraNo means no row has been selected since load, the last Cancel or the
+            // last Delete.
             if (siraNo != string.Empty)
             {
                 if (btnGuncelle.Text == "Güncelle")
@@ -405,7 +411,10 @@ public sealed class RecordForm : Form
                 {
                     if (txtMailAdi.Text != string.Empty && txtSifre.Text != string.Empty && txtSunucuAdresi.Text != string.Empty && txtPortNo.Text != string.Empty)
                     {
-                        guncelle();
+                        if (!guncelle())
+                        {
+                            return;
+                        }
                         gridListele();
                         formGoster(false);
 
@@ -436,11 +445,11 @@ public sealed class RecordForm : Form
 
     #region "Güncelle"
 
-    private void guncelle()
+    private bool guncelle()
     {
         try
         {
-            OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
+            using OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
             string SqlStr = StringTable.Get(-1753445381) + siraNo + "'";
             Cnn.Open();
             OleDbCommand cmd = new OleDbCommand(SqlStr, Cnn);
@@ -478,10 +487,12 @@ public sealed class RecordForm : Form
             cmd.ExecuteNonQuery();
             Cnn.Close();
             MessageBox.Show("Kayıt Gerçekleştirildi.", "Bilgilendirme", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
         }
         catch (Exception hata)
         {
             ErrorReporter.Report(hata.Message + Environment.NewLine + hata.StackTrace.ToString(), Text, DateTime.Now.ToString());
+            return false;
         }
     }
 
@@ -501,8 +512,8 @@ public sealed class RecordForm : Form
                 if (sonuc == DialogResult.OK)
                 {
                     sil();
-                    // The grid is reloaded so the deleted row disappears. siraNo still holds the
-                    // deleted key.
+                    // The grid is reloaded so the deleted row disappears. Once the row is deleted,
+                    // sil has cleared siraNo, so Güncelle and Sil ask for a row again.
                     gridListele();
                 }
             }
@@ -525,12 +536,13 @@ public sealed class RecordForm : Form
     {
         try
         {
-            OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
+            using OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
             string SqlStr = StringTable.Get(-1753445728) + siraNo + "'";
             Cnn.Open();
             OleDbCommand cmd = new OleDbCommand(SqlStr, Cnn);
             cmd.CommandText = SqlStr;
             cmd.ExecuteNonQuery();
+            siraNo = string.Empty;
             Cnn.Close();
             MessageBox.Show("Kayıt Gerçekleştirildi.", "Bilgilendirme", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -590,7 +602,7 @@ public sealed class RecordForm : Form
     {
         try
         {
-            MailMessage oMsj = new MailMessage();
+            using MailMessage oMsj = new MailMessage();
             oMsj.IsBodyHtml = true;
             oMsj.Priority = MailPriority.Normal;
             // The account sends to its own address. A malformed address makes MailAddress or
@@ -600,7 +612,7 @@ public sealed class RecordForm : Form
             oMsj.Subject = "Toplu Email'e PELVALIN Grup Hoşgeldiniz";
             // The date and time text uses the current culture's long date and short time formats.
             oMsj.Body = "<strong>" + "Değerli Kullanıcı" + "</strong><br>" + txtMailAdi.Text + "<strong>" + " adresinden, " + "</strong>" + "&nbsp;" + txtImza.Text + " " + "&nbsp;" + "imzasıyla Toplu Email'e bir mesaj geldi." + "<br>" + "Tarih :" + DateTime.Now.ToLongDateString() + "<br>" + "Saat :" + DateTime.Now.ToShortTimeString() + "<br>" + "Teknik Özellikleri Karşılıyor";
-            SmtpClient smtp = new SmtpClient();
+            using SmtpClient smtp = new SmtpClient();
             // An empty or non-numeric port throws here. Unlike the other handlers, this catch both
             // reports the error and shows the user a warning.
             smtp.Port = Convert.ToInt32(txtPortNo.Text);

@@ -13,9 +13,12 @@ namespace System.Data.OleDb
 		VarChar
 	}
 
-	public sealed class OleDbConnection
+	public sealed class OleDbConnection : IDisposable
 	{
 		internal readonly SqliteConnection Connection;
+
+		// As with OLE DB, closing the connection also closes the commands and readers opened on it.
+		internal readonly List<IDisposable> Opened = new List<IDisposable>();
 
 		public OleDbConnection(string connectionString)
 		{
@@ -29,7 +32,18 @@ namespace System.Data.OleDb
 
 		public void Close()
 		{
+			for (int i = Opened.Count - 1; i >= 0; i--)
+			{
+				Opened[i].Dispose();
+			}
+			Opened.Clear();
 			Connection.Close();
+		}
+
+		public void Dispose()
+		{
+			Close();
+			Connection.Dispose();
 		}
 	}
 
@@ -91,12 +105,15 @@ namespace System.Data.OleDb
 
 		public OleDbDataReader ExecuteReader()
 		{
-			return new OleDbDataReader(ToSqlite().ExecuteReader());
+			SqliteDataReader reader = ToSqlite().ExecuteReader();
+			connection.Opened.Add(reader);
+			return new OleDbDataReader(reader);
 		}
 
 		internal SqliteCommand ToSqlite()
 		{
 			SqliteCommand command = new SqliteCommand(CommandText, connection.Connection);
+			connection.Opened.Add(command);
 			foreach (OleDbParameter parameter in Parameters.Items)
 			{
 				command.Parameters.Add(new SqliteParameter { Value = parameter.Value });
