@@ -279,7 +279,7 @@ public sealed class RecordForm : Form
             string CnnStr = ConnectionSettings.ConnectionString;
             OleDbCommand cmd;
             using OleDbConnection Cnn = new OleDbConnection(CnnStr);
-            string SqlStr = StringTable.Get(-1753446207) + TableNames.ij + StringTable.Get(-1753446237);
+            string SqlStr = StringTable.Get(-1753446207) + TableNames.Mail + StringTable.Get(-1753446237);
             Cnn.Open();
             cmd = new OleDbCommand(SqlStr, Cnn);
             // OleDb binds these parameters in the order they are added, not by name. Keep the Add
@@ -309,14 +309,14 @@ public sealed class RecordForm : Form
             }
             cmd.Parameters.Add("@MailDurumu", OleDbType.Boolean);
             cmd.Parameters["@MailDurumu"].Value = Convert.ToBoolean(rdbAktivMail.Checked);
-            cmd.Parameters.Add(StringTable.Get(-1753429336) + TableNames.ij, OleDbType.Numeric);
+            cmd.Parameters.Add(StringTable.Get(-1753429336) + TableNames.Mail, OleDbType.Numeric);
             if (txtCariAdi.Text == String.Empty)
             {
-                cmd.Parameters[StringTable.Get(-1753429336) + TableNames.ij].Value = 0;
+                cmd.Parameters[StringTable.Get(-1753429336) + TableNames.Mail].Value = 0;
             }
             else
             {
-                cmd.Parameters[StringTable.Get(-1753429336) + TableNames.ij].Value = Convert.ToInt32(txtCariAdi.Text);
+                cmd.Parameters[StringTable.Get(-1753429336) + TableNames.Mail].Value = Convert.ToInt32(txtCariAdi.Text);
             }
             cmd.CommandText = SqlStr;
             cmd.ExecuteNonQuery();

@@ -1,4 +1,4 @@
 public static class TableNames
 {
-	public static string ij = "Mail";
+	public static string Mail = "Mail";
 }
