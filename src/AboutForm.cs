@@ -34,10 +34,10 @@ public sealed class AboutForm : Form
 	/// The settings file lives in Application.StartupPath under a fixed name.
 	/// </summary>
 	[DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-	private static extern long WritePrivateProfileString(string p0, string p1, string p2, string p3);
+	private static extern long WritePrivateProfileString(string section, string key, string value, string filePath);
 
 	[DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
-	private static extern int GetPrivateProfileString(string p0, string p1, string p2, StringBuilder p3, int p4, string p5);
+	private static extern int GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder result, int size, string filePath);
 
 	public AboutForm()
 	{
@@ -147,7 +147,7 @@ public sealed class AboutForm : Form
 	{
 		try
 		{
-			FileInfo fileInfo = new FileInfo(Application.ExecutablePath.ToString());
+			FileInfo fileInfo = new FileInfo(Application.ExecutablePath);
 			return fileInfo.Name.Replace(StringTable.Get(-1753441710), string.Empty).Replace(StringTable.Get(-1753441687), string.Empty);
 		}
 		catch (Exception ex)
