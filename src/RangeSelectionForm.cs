@@ -98,11 +98,10 @@ public sealed class RangeSelectionForm : Form
 			itemsListBox.Items.Clear();
 			using OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
 			oleDbConnection.Open();
-			string text = string.Empty;
 			// Single quotes in the filter are doubled so the typed text stays inside the SQL
 			// string literal. The group clause is added only while the group box is checked.
-			text = ((!groupCheckBox.Checked) ? (StringTable.Get(-1753447579) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447481)) : (StringTable.Get(-1753447579) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447620) + groupComboBox.SelectedValue + StringTable.Get(-1753429150)));
-			OleDbCommand oleDbCommand = new OleDbCommand(text, oleDbConnection);
+			string query = !groupCheckBox.Checked ? StringTable.Get(-1753447579) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447481) : StringTable.Get(-1753447579) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447620) + groupComboBox.SelectedValue + StringTable.Get(-1753429150);
+			OleDbCommand oleDbCommand = new OleDbCommand(query, oleDbConnection);
 			OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 			while (oleDbDataReader.Read())
 			{
@@ -159,7 +158,7 @@ public sealed class RangeSelectionForm : Form
 			{
 				// The separator goes only between items. For example, checking A and B gives A,
 				// separator, B.
-				SelectionState.SelectedItems = ((!(SelectionState.SelectedItems == string.Empty)) ? (SelectionState.SelectedItems + StringTable.Get(-1753447459) + checkedItem.ToString()) : checkedItem.ToString());
+				SelectionState.SelectedItems = SelectionState.SelectedItems != string.Empty ? SelectionState.SelectedItems + StringTable.Get(-1753447459) + checkedItem.ToString() : checkedItem.ToString();
 			}
 			Close();
 		}
@@ -191,26 +190,26 @@ public sealed class RangeSelectionForm : Form
 	{
 		try
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int endIndex = 0;
+			int startIndex = 0;
+			int separatorIndex = 0;
 			if (rangeComboBox.SelectedItem != null)
 			{
-				num3 = rangeComboBox.SelectedItem.ToString().IndexOf(StringTable.Get(-1753447469));
-				num2 = Convert.ToInt32(rangeComboBox.SelectedItem.ToString().Substring(0, num3));
-				num = Convert.ToInt32(rangeComboBox.SelectedItem.ToString().Substring(num3 + 1));
+				separatorIndex = rangeComboBox.SelectedItem.ToString().IndexOf(StringTable.Get(-1753447469));
+				startIndex = Convert.ToInt32(rangeComboBox.SelectedItem.ToString().Substring(0, separatorIndex));
+				endIndex = Convert.ToInt32(rangeComboBox.SelectedItem.ToString().Substring(separatorIndex + 1));
 			}
-			else if (rangeComboBox.SelectedItem == null)
+			else
 			{
-				num3 = rangeComboBox.Text.IndexOf(StringTable.Get(-1753447469));
-				num2 = Convert.ToInt32(rangeComboBox.Text.Substring(0, num3));
-				num = Convert.ToInt32(rangeComboBox.Text.Substring(num3 + 1));
+				separatorIndex = rangeComboBox.Text.IndexOf(StringTable.Get(-1753447469));
+				startIndex = Convert.ToInt32(rangeComboBox.Text.Substring(0, separatorIndex));
+				endIndex = Convert.ToInt32(rangeComboBox.Text.Substring(separatorIndex + 1));
 			}
 			for (int i = 0; i < itemsListBox.Items.Count; i++)
 			{
 				// Indexes are zero-based list positions. Boxes are only ever checked here, never
 				// cleared, so earlier checks are kept and included in the result.
-				if (i >= num2 && i <= num)
+				if (i >= startIndex && i <= endIndex)
 				{
 					itemsListBox.SetItemChecked(i, value: true);
 				}
@@ -218,7 +217,7 @@ public sealed class RangeSelectionForm : Form
 			SelectionState.SelectedItems = string.Empty;
 			foreach (object checkedItem in itemsListBox.CheckedItems)
 			{
-				SelectionState.SelectedItems = ((!(SelectionState.SelectedItems == string.Empty)) ? (SelectionState.SelectedItems + StringTable.Get(-1753447459) + checkedItem.ToString()) : checkedItem.ToString());
+				SelectionState.SelectedItems = SelectionState.SelectedItems != string.Empty ? SelectionState.SelectedItems + StringTable.Get(-1753447459) + checkedItem.ToString() : checkedItem.ToString();
 			}
 			SelectionState.IsConfirmed = true;
 			Close();
@@ -239,7 +238,7 @@ public sealed class RangeSelectionForm : Form
 				LoadItems();
 				UpdateCount();
 			}
-			else if (!groupCheckBox.Checked)
+			else
 			{
 				groupComboBox.Enabled = false;
 				LoadItems();
@@ -275,9 +274,8 @@ public sealed class RangeSelectionForm : Form
 		{
 			using OleDbConnection oleDbConnection = new OleDbConnection(ConnectionSettings.ConnectionString);
 			oleDbConnection.Open();
-			string text = string.Empty;
-			text = ((!groupCheckBox.Checked) ? (StringTable.Get(-1753447445) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447481)) : (StringTable.Get(-1753447445) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447620) + groupComboBox.SelectedValue + StringTable.Get(-1753429150)));
-			OleDbCommand oleDbCommand = new OleDbCommand(text, oleDbConnection);
+			string query = !groupCheckBox.Checked ? StringTable.Get(-1753447445) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447481) : StringTable.Get(-1753447445) + filterTextBox.Text.Replace("'", "''") + StringTable.Get(-1753447620) + groupComboBox.SelectedValue + StringTable.Get(-1753429150);
+			OleDbCommand oleDbCommand = new OleDbCommand(query, oleDbConnection);
 			OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 			while (oleDbDataReader.Read())
 			{
@@ -368,7 +366,7 @@ public sealed class RangeSelectionForm : Form
 		rangeButton.UseVisualStyleBackColor = false;
 		rangeButton.Click += rangeButton_Click;
 		rangeComboBox.FormattingEnabled = true;
-		rangeComboBox.Items.AddRange(new object[8]
+		rangeComboBox.Items.AddRange(new object[]
 		{
 			StringTable.Get(-1753447121),
 			StringTable.Get(-1753447133),
