@@ -50,7 +50,7 @@ public sealed class RecordForm : Form
     private TextBox txtCariAdi;
     private Label lblCariAdi;
     private Button btnIptal;
-    private CheckBox rdbAktivMail;
+    private CheckBox chkAktivMail;
     private Button btnOrnek;
     private Button btnMailTest;
 
@@ -88,7 +88,7 @@ public sealed class RecordForm : Form
     {
         try
         {
-            DataSet dr;
+            DataSet ds;
             OleDbConnection baglanti = new OleDbConnection(ConnectionSettings.ConnectionString);
             string sql = "SELECT sNo, ePosta FROM Mail WHERE ePosta LIKE ?" + " ORDER BY ePosta ASC";
             OleDbDataAdapter dataadaptörüm = new OleDbDataAdapter(sql, baglanti);
@@ -96,13 +96,13 @@ public sealed class RecordForm : Form
             // the search text in % makes an empty search box match every row whose ePosta is not
             // null.
             dataadaptörüm.SelectCommand.Parameters.AddWithValue("@ara", "%" + txtCari.Text + "%");
-            dr = new DataSet();
-            dataadaptörüm.Fill(dr, "Mail");
+            ds = new DataSet();
+            dataadaptörüm.Fill(ds, "Mail");
             // Rebinding replaces the grid rows but not siraNo. After filtering, Güncelle and Sil
             // still act on the last clicked record, even if it is no longer listed.
-            dgMail.DataSource = dr.Tables[0];
+            dgMail.DataSource = ds.Tables[0];
             // Column 0 is sNo. It stays in the table but is hidden, and select and
-            // selectionChanged read the key from Cells[0], so sNo must stay first in the SELECT
+            // cellDoubleClick read the key from Cells[0], so sNo must stay first in the SELECT
             // list.
             dgMail.Columns[0].Visible = false;
             dgMail.Columns[1].HeaderText = "Müşteri Tanımı";
@@ -162,7 +162,7 @@ public sealed class RecordForm : Form
                 txtPortNo.Text = dr[StringTable.Get(-1753421184)].ToString();
                 // Convert.ToBoolean on a string accepts only "True" or "False", in any letter
                 // case. Any other stored text throws here, so txtCariAdi below is left unfilled.
-                rdbAktivMail.Checked = Convert.ToBoolean(dr[StringTable.Get(-1753421161)].ToString());
+                chkAktivMail.Checked = Convert.ToBoolean(dr[StringTable.Get(-1753421161)].ToString());
                 txtCariAdi.Text = dr[StringTable.Get(-1753427380)].ToString();
             }
             baglanti.Close();
@@ -175,9 +175,9 @@ public sealed class RecordForm : Form
 
     #endregion
 
-    #region "Selection Changed"
+    #region "Cell Double Click"
 
-    private void selectionChanged(object sender, DataGridViewCellEventArgs e)
+    private void cellDoubleClick(object sender, DataGridViewCellEventArgs e)
     {
         try
         {
@@ -260,7 +260,7 @@ public sealed class RecordForm : Form
             txtSunucuAdresi.Text = string.Empty;
             txtPortNo.Text = string.Empty;
             txtCariAdi.Text = string.Empty;
-            rdbAktivMail.Checked = false;
+            chkAktivMail.Checked = false;
         }
         catch (Exception hata)
         {
@@ -276,9 +276,8 @@ public sealed class RecordForm : Form
     {
         try
         {
-            string CnnStr = ConnectionSettings.ConnectionString;
             OleDbCommand cmd;
-            using OleDbConnection Cnn = new OleDbConnection(CnnStr);
+            using OleDbConnection Cnn = new OleDbConnection(ConnectionSettings.ConnectionString);
             string SqlStr = StringTable.Get(-1753446207) + TableNames.Mail + StringTable.Get(-1753446237);
             Cnn.Open();
             cmd = new OleDbCommand(SqlStr, Cnn);
@@ -308,7 +307,7 @@ public sealed class RecordForm : Form
                 cmd.Parameters["@SSL"].Value = Convert.ToInt32(txtPortNo.Text);
             }
             cmd.Parameters.Add("@MailDurumu", OleDbType.Boolean);
-            cmd.Parameters["@MailDurumu"].Value = Convert.ToBoolean(rdbAktivMail.Checked);
+            cmd.Parameters["@MailDurumu"].Value = chkAktivMail.Checked;
             cmd.Parameters.Add(StringTable.Get(-1753429336) + TableNames.Mail, OleDbType.Numeric);
             if (txtCariAdi.Text == String.Empty)
             {
@@ -349,7 +348,7 @@ public sealed class RecordForm : Form
             txtPortNo.Enabled = durum;
             txtSSL.Enabled = durum;
             txtCariAdi.Enabled = durum;
-            rdbAktivMail.Enabled = durum;
+            chkAktivMail.Enabled = durum;
         }
         catch (Exception hata)
         {
@@ -473,7 +472,7 @@ public sealed class RecordForm : Form
                 cmd.Parameters["@SSL"].Value = txtPortNo.Text;
             }
             cmd.Parameters.Add("@MailDurumu", OleDbType.Boolean);
-            cmd.Parameters["@MailDurumu"].Value = rdbAktivMail.Checked;
+            cmd.Parameters["@MailDurumu"].Value = chkAktivMail.Checked;
             cmd.Parameters.Add(StringTable.Get(-1753419105), OleDbType.Numeric);
             if (txtCariAdi.Text == String.Empty)
             {
@@ -587,7 +586,7 @@ public sealed class RecordForm : Form
             txtImza.Text = "Ornk";
             txtSSL.Text = "0";
             txtCariAdi.Text = "0";
-            rdbAktivMail.Checked = true;
+            chkAktivMail.Checked = true;
         }
         catch (Exception hata)
         {
@@ -618,7 +617,7 @@ public sealed class RecordForm : Form
             smtp.Port = Convert.ToInt32(txtPortNo.Text);
             smtp.Host = txtSunucuAdresi.Text;
             // SSL here follows the checkbox; the txtSSL text is not used for the test send.
-            smtp.EnableSsl = rdbAktivMail.Checked;
+            smtp.EnableSsl = chkAktivMail.Checked;
             smtp.Credentials = new NetworkCredential(txtMailAdi.Text, txtSifre.Text);
             smtp.Send(oMsj);
             MessageBox.Show("Mail Testi Gönderimi Başarıyla Gerçekleştirildi.", "Bilgilendirme", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -657,7 +656,7 @@ public sealed class RecordForm : Form
         this.lblCari = new Label();
         this.grpDetay = new GroupBox();
         this.btnOrnek = new Button();
-        this.rdbAktivMail = new CheckBox();
+        this.chkAktivMail = new CheckBox();
         this.btnIptal = new Button();
         this.txtCariAdi = new TextBox();
         this.lblCariAdi = new Label();
@@ -735,7 +734,7 @@ public sealed class RecordForm : Form
         this.dgMail.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         this.dgMail.Size = new Size(225, 383);
         this.dgMail.TabIndex = 36;
-        this.dgMail.CellDoubleClick += new DataGridViewCellEventHandler(this.selectionChanged);
+        this.dgMail.CellDoubleClick += new DataGridViewCellEventHandler(this.cellDoubleClick);
         this.dgMail.CellClick += new DataGridViewCellEventHandler(this.select);
         // 
         // txtCari
@@ -759,7 +758,7 @@ public sealed class RecordForm : Form
         // 
         this.grpDetay.BackColor = Color.Transparent;
         this.grpDetay.Controls.Add(this.btnOrnek);
-        this.grpDetay.Controls.Add(this.rdbAktivMail);
+        this.grpDetay.Controls.Add(this.chkAktivMail);
         this.grpDetay.Controls.Add(this.btnIptal);
         this.grpDetay.Controls.Add(this.txtCariAdi);
         this.grpDetay.Controls.Add(this.lblCariAdi);
@@ -799,16 +798,16 @@ public sealed class RecordForm : Form
         this.btnOrnek.UseVisualStyleBackColor = false;
         this.btnOrnek.Click += new EventHandler(this.ornekVer);
         // 
-        // rdbAktivMail
+        // chkAktivMail
         // 
-        this.rdbAktivMail.AutoSize = true;
-        this.rdbAktivMail.Enabled = false;
-        this.rdbAktivMail.Location = new Point(8, 371);
-        this.rdbAktivMail.Name = StringTable.Get(-1753448445);
-        this.rdbAktivMail.Size = new Size(70, 17);
-        this.rdbAktivMail.TabIndex = 24;
-        this.rdbAktivMail.Text = StringTable.Get(-1753448431);
-        this.rdbAktivMail.UseVisualStyleBackColor = true;
+        this.chkAktivMail.AutoSize = true;
+        this.chkAktivMail.Enabled = false;
+        this.chkAktivMail.Location = new Point(8, 371);
+        this.chkAktivMail.Name = StringTable.Get(-1753448445);
+        this.chkAktivMail.Size = new Size(70, 17);
+        this.chkAktivMail.TabIndex = 24;
+        this.chkAktivMail.Text = StringTable.Get(-1753448431);
+        this.chkAktivMail.UseVisualStyleBackColor = true;
         // 
         // btnIptal
         // 
